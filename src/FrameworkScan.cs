@@ -31,9 +31,9 @@ namespace Iris.IfxLite.DotNetInfo
 
 		public void InstalledFrameworksReport(StringBuilder report)
 		{
-			// The error block is written only when IsScanOK is Checked; every other status writes
-			// the installed list alone.
-			if (IsScanOK == IsChecked.Checked)
+			// The error block is written only when the scan failed (IsScanOK is Unchecked); every
+			// other status writes the installed list alone.
+			if (IsScanOK == IsChecked.Unchecked)
 				report.AppendLine().AppendLine("===>Errors detected scanning for .NET framworks")
 					.AppendLine(ScanErrors.ToString())
 					.AppendLine("<=============================================")
