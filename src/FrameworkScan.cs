@@ -17,7 +17,7 @@ namespace Iris.IfxLite.DotNetInfo
 			ScanErrors = new StringBuilder();
 		}
 
-		#region Interface IFrameworkScanResult
+		#region Interface IFrameworkScan members
 
 
 		/// <summary>
