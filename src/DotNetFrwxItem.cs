@@ -21,12 +21,11 @@ namespace Iris.IfxLite.DotNetInfo
 			// how the enum is numbered.
 			FrameworkReleaseId = (int)frwx;
 			FrameworkKey = EnumDescHelper.ToDescription(frwx);
-			var ver = new IrisVersionEx(FrameworkKey, false);
 			// The description text must parse as a Version, or construction throws;
 			// FrameworkDictionary builds all entries at once, so one bad description stops the
 			// whole catalogue.
 			FrameworkVersion = new Version(FrameworkKey);
-			IrisVersionSortIndex = ver.SortIndex;
+			IrisVersionSortIndex = new IrisVersionEx(FrameworkKey, false).SortIndex;
 
 		}
 
